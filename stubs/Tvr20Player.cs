@@ -5,7 +5,6 @@ namespace TVR20PLAYERLib {
     public class Tvr20Player : _DTvr20Player {
         private string recording;
         private int startTime;
-        private int frameTime;
 
         /// <summary>
         /// Opens an existing file; its last write time, in Unix seconds, is both its start and
@@ -17,7 +16,6 @@ namespace TVR20PLAYERLib {
             }
             recording = strFileName;
             startTime = (int)new System.DateTimeOffset(System.IO.File.GetLastWriteTimeUtc(strFileName)).ToUnixTimeSeconds();
-            frameTime = startTime;
             return true;
         }
 
@@ -34,7 +32,7 @@ namespace TVR20PLAYERLib {
         }
 
         public int GetFrameRecTime() {
-            return recording != null ? frameTime : 0;
+            return recording != null ? startTime : 0;
         }
 
         /// <summary>
@@ -76,14 +74,11 @@ namespace TVR20PLAYERLib {
         }
 
         /// <summary>
-        /// Accepts only a time from the recording's start to its end.
+        /// Accepts only a time from the recording's start to its end, which are the same time,
+        /// so the current frame's time stays the start.
         /// </summary>
         public bool SeekByTime(int playTime) {
-            if (recording == null || playTime != startTime) {
-                return false;
-            }
-            frameTime = playTime;
-            return true;
+            return recording != null && playTime == startTime;
         }
 
         public bool SetHighLightCH(short nCH) {
